@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component with no behaviour.
+/// </summary>
+public class NewBehaviourScript : MonoBehaviour
+{
+
+    void Start()
+    {
+    }
+
+    //Update is called once per frame
+    void Update()
+    {
+
+
+    }
+}
