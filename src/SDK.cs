@@ -12,6 +12,14 @@ public class SDK : MonoBehaviour
 	public static SDK sdk = null;
 
 	/// <summary>
+	/// The ads the game asks for by number; starting to play falls between play (3) and pause (5).
+	/// </summary>
+	public enum AdSelect
+	{
+		ON_START_PLAYING = 4
+	}
+
+	/// <summary>
 	/// Each host call fetches the activity first, then invokes a static Java method on it.
 	/// </summary>
 	public static void QuiteGame()
