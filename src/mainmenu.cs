@@ -71,6 +71,7 @@ public class mainmenu : MonoBehaviour
 		// menu.
 		Time.timeScale=1;
 		yield return new WaitForSeconds (3);
+		hideSplash();
 	}
 	
 	void hideSplash()
