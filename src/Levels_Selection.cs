@@ -48,14 +48,10 @@ public class Levels_Selection : MonoBehaviour
         // The background is offset by 10 so it spills 10 units past the right and bottom edges.
         GUI.DrawTexture(new Rect(10, 10, 1024, 768), level_bg);
 
-        // This button has no load action; the second set of buttons below draws on the same
-        // rectangles and handles the click.
+        // The first level loads the scene named GamePlay, with no number.
         if (GUI.Button(new Rect(100, 200, 141, 113), string.Empty, buton1))
         {
-            if (PlayerPrefs.GetInt("SelectLevel") == 0)
-            {
-
-            }
+            Application.LoadLevel("GamePlay");
         }
         if (GUI.Button(new Rect(250, 200, 141, 113), string.Empty, buton2))
         {
@@ -102,8 +98,8 @@ public class Levels_Selection : MonoBehaviour
             Application.LoadLevel("GamePlay9");
 
         }
-        // These buttons repeat the rectangles above, so both copies are drawn and either can
-        // report the click.
+        // These buttons repeat the rectangles above; both copies are drawn and the first one takes
+        // the click.
         if (GUI.Button(new Rect(100, 200, 141, 113), string.Empty, buton1))
         {
             // The first level loads the scene named GamePlay, with no number.
