@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows the hospital dialog once dialouge1 is set; its button starts the ambulance stage and hides
+/// Shows the hospital dialog from the level's start; its button starts the ambulance stage and hides
 /// the race, score, pause and timer buttons.
 /// </summary>
 public class Hospital_Move : MonoBehaviour
@@ -23,7 +23,7 @@ public class Hospital_Move : MonoBehaviour
     {
         PlayerPrefs.SetInt("resetbtnhide", 0);
         Ambulance.SetActive(false);
-        dialouge1 = false;
+        dialouge1 = true;
 
     }
 
