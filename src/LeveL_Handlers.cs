@@ -16,7 +16,7 @@ public class LeveL_Handlers : MonoBehaviour
     public GameObject level7playerPoint;
     public GameObject level8playerPoint;
     public Texture oops_bg;
-    public static bool failed_dialouge;
+    public static bool failed_dialouge { get { return GUI_Controller.gameover; } set { GUI_Controller.gameover = value; } }
     public GUIStyle retry_btn;
     public bool oopshide;
 
