@@ -119,6 +119,12 @@ namespace UnityEngine
 			return objects.Find(o => o.name == name);
 		}
 
+		/// <summary>A scene object, else a prefab, of that name.</summary>
+		static GameObject Named(string name)
+		{
+			return Find(name) ?? prefabs.Find(o => o.name == name);
+		}
+
 		/// <summary>Takes one input event: wait, click, key, touch, call, set, move or show.</summary>
 		public static void Run(string line)
 		{
@@ -318,7 +324,7 @@ namespace UnityEngine
 				asset.name = name;
 				return asset;
 			}
-			GameObject go = Find(name) ?? prefabs.Find(o => o.name == name) ?? Make(name, false, Type.EmptyTypes);
+			GameObject go = Named(name) ?? Make(name, false, Type.EmptyTypes);
 			return type == typeof(GameObject) ? go : go.GetComponent(type) ?? go.AddComponent(type);
 		}
 
@@ -349,7 +355,7 @@ namespace UnityEngine
 		/// <summary>An inspector value, or a `set` event: a field of the object's scripts, a static of a script class, or the object's own tag, position, rotation, animation or active.</summary>
 		static void Assign(string target, string member, string text)
 		{
-			GameObject go = Find(target) ?? prefabs.Find(o => o.name == target);
+			GameObject go = Named(target);
 			Type type = go == null ? FindType(target) : null;
 			if (type != null)
 			{

@@ -252,7 +252,7 @@ namespace UnityEngine
 
 		public static void Label(Rect position, Texture image)
 		{
-			Draw("texture", position, image.name);
+			DrawTexture(position, image);
 		}
 
 		public static void Label(Rect position, string text)
