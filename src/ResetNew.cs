@@ -33,7 +33,7 @@ public class ResetNew : MonoBehaviour
 		// The reset button is only offered once other code sets this flag.
 		if (ResetNew.resetbtn_hide)
 		{
-			if (this.player.transform.rotation.eulerAngles.z > 80f && GUI.Button(new Rect(900f, 350f, 128f, 128f), string.Empty, this.resetbtn))
+			if (this.player.transform.rotation.eulerAngles.z > 80f && this.player.transform.rotation.eulerAngles.z < 280f && GUI.Button(new Rect(900f, 350f, 128f, 128f), string.Empty, this.resetbtn))
 			{
 				Debug.Log("change position");
 				// Slerp by 2*deltaTime turns only a small step toward upright per click, about 3%

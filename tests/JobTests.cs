@@ -455,6 +455,8 @@ public class JobTests
 		Assert.DoesNotContain("resetbtn", Screen());
 		Play("Car=ResetNew Car.player=Car Car.rotation=0,0,180", "wait 0.1");
 		Assert.DoesNotContain("resetbtn", Screen());
+		Play("Car=ResetNew Car.player=Car Car.rotation=0,0,-10", "wait 0.1", "set ResetNew.resetbtn_hide true", "wait 0.1");
+		Assert.DoesNotContain("resetbtn", Screen());
 	}
 
 	[Fact]
