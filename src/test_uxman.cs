@@ -9,7 +9,7 @@ public class test_uxman : MonoBehaviour {
 	void Start () 
 	{
 		// Flips the object once about its local z axis at start.
-		transform.Rotate(transform.rotation.x,transform.rotation.y,180);
+		transform.Rotate(0,0,180);
 	}
 	
 	void Update () 

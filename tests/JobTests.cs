@@ -466,6 +466,8 @@ public class JobTests
 		Assert.Equal(180, Get("Ux").transform.rotation.eulerAngles.z, 1);
 		Run("click 950 400");
 		Assert.Equal(1, Saw("log change position"));
+		Play("Ux=test_uxman Ux.rotation=0,90,0", "wait 0.1");
+		Assert.Equal("(0, 90, 180)", Get("Ux").transform.rotation.eulerAngles.ToString());
 	}
 
 	[Fact]
