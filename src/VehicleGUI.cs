@@ -39,7 +39,7 @@ public class VehicleGUI : MonoBehaviour
 		this.thisAngle = component.motorRPM / 20f - 175f;
 		this.thisAngle = Mathf.Clamp(this.thisAngle, -180f, 90f);
 		GUI.color = new Color(1f, 1f, 1f, 0.5f);
-		GUI.BeginGroup(new Rect(Screen.width - 260, Screen.height - 260, 800f, 600f));
+		GUI.BeginGroup(new Rect(this.originalWidth - 260f, this.originalHeight - 260f, 800f, 600f));
 		GUI.Label(new Rect(16f, 16f, 250f, 250f), this.tachoMeter);
 		// Saves the matrix so the needle rotation applies only to the arrow, not to the labels
 		// drawn after it.

@@ -499,6 +499,10 @@ public class JobTests
 		Run("wait 1");
 		Assert.Contains("label \"N\"", Screen());
 		Assert.Contains("turned -125", Screen());
+		Engine.Start(typeof(SDK).Assembly, new[] { "Car=VehicleControl+VehicleGUI" }, 2048, 1536);
+		Run("move Car 0 0 20 1", "wait 1.2");
+		Assert.Contains("texture tachoMeter at (1560,1048 500x500)", Screen());
+		Assert.Contains("label \"KM/H\" at (1768,1316 200x60)", Screen());
 	}
 
 	[Fact]
