@@ -338,7 +338,7 @@ public class JobTests
 	[Fact]
 	public void CustomerWalksToTheVanAndTakesTheIceCream()
 	{
-		Play("Cust=customer_Move1 Cust.bus=Bus Bus.position=0,0,10 Done=Congratulation", "wait 0.1", "set Serve_Icecream.buttonpressed true", "wait 1");
+		Play("Cust=customer_Move1 Cust.parent=Hand Cust.bus=Bus Bus.position=0,0,10 Done=Congratulation", "wait 0.1", "set Serve_Icecream.buttonpressed true", "wait 1");
 		Assert.Equal(1, Saw("Cust plays ah_walking"));
 		Assert.InRange(Get("Cust").transform.position.z, 2.8f, 3.1f);
 		Run("wait 2");
@@ -346,7 +346,8 @@ public class JobTests
 		Assert.False(Get("Ice_cream").activeSelf);
 		GameObject kulfi = Get("Cust").GetComponent<customer_Move1>().icecream;
 		Assert.Equal("icecream", kulfi.name);
-		Assert.Same(Get("parent").transform, kulfi.transform.parent);
+		Run("show");
+		Assert.Equal(1, Saw("icecream active, at (0, 0, 0), turned (0, 0, 0), under Hand"));
 		Assert.Equal(1, Saw("made new_kulfi(Clone)"));
 		Run("wait 2");
 		Assert.Equal(2, When("dialogue_Congrate") - When("Cust plays ah_idle"), 1);
@@ -562,8 +563,9 @@ public class JobTests
 		Assert.False(SDK.GetAdFlag(2));
 		AndroidActivity.AdFlags.Add(2);
 		Assert.True(SDK.GetAdFlag(2));
+		Assert.Equal(1, Saw("activity GetAdFlag(2): true"));
 		SDK.OnShowAd(4);
-		SDK.OnShowToast();
+		Run("call Sdk OnShowToast");
 		Assert.Equal(1, Saw("activity OnShowAd(4)"));
 		Assert.Equal(1, Saw("activity OnShowToast"));
 		SDK.QuiteGame();

@@ -384,7 +384,7 @@ namespace UnityEngine
 					go.GetComponent<Animation>().Play(text);
 					return;
 			}
-			if (!go.components.Any(c => Set(c.GetType(), c, member, text)))
+			if (!go.components.OrderBy(c => !(c is MonoBehaviour)).Any(c => Set(c.GetType(), c, member, text)))
 			{
 				Print("error: " + target + " has no " + member);
 			}
@@ -461,7 +461,7 @@ namespace UnityEngine
 			{
 				for (Type t = type; method == null && t != null; t = t.BaseType)
 				{
-					method = t.GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+					method = t.GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly);
 				}
 				methods[type.FullName + "." + name] = method;
 			}
@@ -702,6 +702,10 @@ namespace UnityEngine
 			foreach (GameObject go in objects)
 			{
 				string line = go.name + (go.active ? " active" : " inactive") + ", at " + go.transform.position + ", turned " + go.transform.rotation.eulerAngles;
+				if (go.transform.parent != null)
+				{
+					line += ", under " + go.transform.parent.name;
+				}
 				foreach (Component c in go.components)
 				{
 					Behaviour b = c as Behaviour;

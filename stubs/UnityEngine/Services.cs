@@ -197,6 +197,7 @@ namespace UnityEngine
 					Engine.End();
 					return null;
 				case "GetAdFlag":
+					Engine.Print("activity GetAdFlag(" + args[0] + "): " + AdFlags.Contains((int)args[0]).ToString().ToLower());
 					return AdFlags.Contains((int)args[0]);
 			}
 			throw new InvalidOperationException("java.lang.NoSuchMethodError: " + method);
