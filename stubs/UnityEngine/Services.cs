@@ -197,8 +197,9 @@ namespace UnityEngine
 					Engine.End();
 					return null;
 				case "GetAdFlag":
-					Engine.Print("activity GetAdFlag(" + args[0] + "): " + AdFlags.Contains((int)args[0]).ToString().ToLower());
-					return AdFlags.Contains((int)args[0]);
+					bool flag = AdFlags.Contains((int)args[0]);
+					Engine.Print("activity GetAdFlag(" + args[0] + "): " + (flag ? "true" : "false"));
+					return flag;
 			}
 			throw new InvalidOperationException("java.lang.NoSuchMethodError: " + method);
 		}
