@@ -52,10 +52,10 @@ public class Congratulation : MonoBehaviour
 						if (GUI.Button (new Rect (380, 620, 307, 63), string.Empty, gobtn_bus)) {
 								PlayerPrefs.SetInt ("StartGame", 1);
 
-								// Below 9 the level advances and the one after it unlocks, e.g.
-								// SelectLevel 2 becomes 3 and Level4 is set to 1. A SelectLevel of
-								// 9 or more is left as is.
-								if (PlayerPrefs.GetInt ("SelectLevel") < 9) {
+								// Below 8 the level advances and the one after it unlocks, e.g.
+								// SelectLevel 2 becomes 3 and Level4 is set to 1. The last level,
+								// SelectLevel 8, is left as is and GamePlay9 loads again.
+								if (PlayerPrefs.GetInt ("SelectLevel") < 8) {
 										PlayerPrefs.SetInt ("SelectLevel", PlayerPrefs.GetInt ("SelectLevel") + 1);
 										PlayerPrefs.SetInt ("Level" + (PlayerPrefs.GetInt ("SelectLevel") + 1), 1);
 								}

@@ -327,11 +327,11 @@ public class JobTests
 	public void LevelCompleteGoStaysAtTheLastLevel()
 	{
 		Play("Done=Congratulation");
-		PlayerPrefs.SetInt("SelectLevel", 9);
+		PlayerPrefs.SetInt("SelectLevel", 8);
 		Run("wait 0.1", "set Congratulation.dialouge1 true", "click 500 650", "wait 0.1");
-		Assert.Equal(9, PlayerPrefs.GetInt("SelectLevel"));
+		Assert.Equal(8, PlayerPrefs.GetInt("SelectLevel"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Level10"));
-		Assert.Empty(Levels());
+		Assert.Equal(new[] { "GamePlay9" }, Levels());
 		Assert.False(Congratulation.dialouge1);
 	}
 
