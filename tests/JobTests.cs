@@ -394,6 +394,10 @@ public class JobTests
 		Assert.False(Get("point3").activeSelf);
 		Run("wait 0.2");
 		Assert.True(Get("point3").activeSelf);
+		Run("wait 1", "set point3.active false", "wait 24.8");
+		Assert.False(Get("point3").activeSelf);
+		Run("wait 0.3");
+		Assert.True(Get("point3").activeSelf);
 	}
 
 	[Fact]
