@@ -20,7 +20,7 @@ public class music : MonoBehaviour
 
 	public void play()
 	{
-		if (this.isMute)
+		if (!this.isMute)
 		{
 			this.off.SetActive(true);
 			this.on.SetActive(false);

@@ -117,12 +117,12 @@ public class JobTests
 	{
 		Play("Music=music", "call Music play");
 		Assert.True(Get("bgm").GetComponent<AudioSource>().mute);
-		Assert.True(Get("on").activeSelf);
-		Assert.False(Get("off").activeSelf);
-		Run("call Music play");
-		Assert.False(Get("bgm").GetComponent<AudioSource>().mute);
 		Assert.True(Get("off").activeSelf);
 		Assert.False(Get("on").activeSelf);
+		Run("call Music play");
+		Assert.False(Get("bgm").GetComponent<AudioSource>().mute);
+		Assert.True(Get("on").activeSelf);
+		Assert.False(Get("off").activeSelf);
 	}
 
 	[Fact]
