@@ -49,7 +49,7 @@ public class customer_Move1 : MonoBehaviour
 		{
 			if(Ice_cream.name == "Ice cream")			    //if already holds the icecream in hand	
 			{
-				Ice_cream.Rotate (426,transform.rotation.y,transform.rotation.x);
+				Ice_cream.Rotate (426,transform.rotation.eulerAngles.y,transform.rotation.eulerAngles.x);
 			}
 
 			StartCoroutine("waitToServe");					//when there is a delay 
