@@ -128,6 +128,7 @@ public class zhuanpan : MonoBehaviour {
 				Invoke("hiddenfz",2f);
 			}
 			PlayerPrefs.SetInt("dayofyear", daynow);
+			PlayerPrefs.SetInt("jinbiclicktime",times);
 		}else{
 			// The stored time is still overwritten here, so the 120 s gap counts from this refused
 			// tap.
