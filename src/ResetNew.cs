@@ -25,8 +25,8 @@ public class ResetNew : MonoBehaviour
 
 	private void OnGUI()
 	{
-		scale.x = (float)Screen.width / this.originalWidth;
-		scale.y = (float)Screen.height / this.originalHeight;
+		scale.x = Screen.width / this.originalWidth;
+		scale.y = Screen.height / this.originalHeight;
 		scale.z = 1f;
 		Matrix4x4 backup = GUI.matrix;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, this.scale);
