@@ -38,7 +38,7 @@ public class ResetNew : MonoBehaviour
 				Debug.Log("change position");
 				// Slerp by 2*deltaTime turns only a small step toward upright per click, about 3%
 				// at 60 fps.
-				this.player.transform.rotation = Quaternion.Slerp(base.transform.rotation, Quaternion.LookRotation(Vector3.forward), 2f * Time.deltaTime);
+				this.player.transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(Vector3.forward), 2f * Time.deltaTime);
 			}
 		}
 		GUI.matrix = backup;

@@ -59,7 +59,7 @@ public class Serve_Icecream : MonoBehaviour
 			Serve_Icecream.buttonpressed = true;
 			Serve_Icecream.servebtnshow = false;
 			// The congratulation dialog opens 4 seconds after arrival.
-			base.StartCoroutine(this.waitforcongrats_dialouge());
+			StartCoroutine(this.waitforcongrats_dialouge());
 		}
 		GUI.matrix = backup;
 	}
@@ -70,7 +70,7 @@ public class Serve_Icecream : MonoBehaviour
 		{
 			// Only objects tagged Player count as arriving.
 			Serve_Icecream.reachAtPlatform = true;
-			Debug.Log("neme" + base.transform.name);
+			Debug.Log("neme" + transform.name);
 		}
 	}
 
@@ -78,7 +78,6 @@ public class Serve_Icecream : MonoBehaviour
 	{
 		yield return new WaitForSeconds(4f);
 		Congratulation.dialouge1 = true;
-		yield break;
 	}
 
 	private IEnumerator waitfotyello_stop()
@@ -86,12 +85,10 @@ public class Serve_Icecream : MonoBehaviour
 		Serve_Icecream.reachAtPlatform = true;
 		yield return new WaitForSeconds(30f);
 		Serve_Icecream.reachAtPlatform = true;
-		yield break;
 	}
 
 	private IEnumerator waitstop()
 	{
 		yield return new WaitForSeconds(30f);
-		yield break;
 	}
 }

@@ -32,7 +32,7 @@ public class VehicleGUI : MonoBehaviour
 		scale.z = 1f;
 		Matrix4x4 backup = GUI.matrix;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, this.scale);
-		VehicleControl component = base.transform.GetComponent<VehicleControl>();
+		VehicleControl component = transform.GetComponent<VehicleControl>();
 		this.gearst = component.currentGear;
 		// Needle angle grows with engine RPM: 3000 RPM gives 150 - 175 = -25 degrees; the clamp
 		// keeps it within -180..90.
