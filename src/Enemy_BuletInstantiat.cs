@@ -20,7 +20,7 @@ public class Enemy_BuletInstantiat : MonoBehaviour
 				if (Time.time > nextFire) {
 						nextFire = Time.time + currentFire;
 						// Spawns at this object's own position and rotation.
-						GameObject mynewbullet = Instantiate (ebullet, transform.position, transform.rotation) as GameObject;
+						Instantiate (ebullet, transform.position, transform.rotation);
                 
 				}                
 		}

@@ -51,7 +51,6 @@ public class GUI_Controller : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        MeshRenderer meshRenderer = GetComponent<MeshRenderer>();
         isfirsttime = PlayerPrefs.GetInt("isfirsttime", 0);
         if (isfirsttime == 0)
         {

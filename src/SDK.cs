@@ -29,7 +29,7 @@ public class SDK : MonoBehaviour
 		{
 			try
 			{
-				SDK.currActivity.CallStatic("QuiteGame", new object[0]);
+				SDK.currActivity.CallStatic("QuiteGame");
 			}
 			catch (Exception ex)
 			{
@@ -46,10 +46,7 @@ public class SDK : MonoBehaviour
 		{
 			try
 			{
-				SDK.currActivity.CallStatic("OnShowAd", new object[]
-				{
-					i
-				});
+				SDK.currActivity.CallStatic("OnShowAd", i);
 			}
 			catch (Exception ex)
 			{
@@ -66,7 +63,7 @@ public class SDK : MonoBehaviour
 		{
 			try
 			{
-				SDK.currActivity.CallStatic("OnShowToast", new object[0]);
+				SDK.currActivity.CallStatic("OnShowToast");
 			}
 			catch (Exception ex)
 			{
@@ -102,10 +99,7 @@ public class SDK : MonoBehaviour
 			try
 			{
 				// Returns the host's answer; any exception is logged and the result is false.
-				return SDK.currActivity.CallStatic<bool>("GetAdFlag", new object[]
-				{
-					i
-				});
+				return SDK.currActivity.CallStatic<bool>("GetAdFlag", i);
 			}
 			catch (Exception ex)
 			{

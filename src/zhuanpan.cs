@@ -105,7 +105,6 @@ public class zhuanpan : MonoBehaviour {
 			
 			string endDate = PlayerPrefs.GetString("jinbi", beginDate);
 			DateTime hhmmss=DateTime.Parse(endDate);
-			int result1=DateTime.Compare(now,hhmmss);//大于等于逻辑顺序，返回1大，返回0不变，返回-1小。
 			TimeSpan ts1 = now.Subtract(hhmmss);
 
 			Debug.Log("c=" + ts1.TotalSeconds);
@@ -167,8 +166,6 @@ public class zhuanpan : MonoBehaviour {
 
 
 	private void UpdateLabels(){
-		int i=DateTime.Now.Millisecond;
-		int b =1000*60*60*24;
 	}
 
 	private void SetInitialSliderPosition(){
