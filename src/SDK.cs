@@ -106,10 +106,6 @@ public class SDK : MonoBehaviour
 				Debug.Log(ex);
 			}
 		}
-		else
-		{
-			return false;
-		}
 		return false;
 	}
 }
