@@ -54,9 +54,9 @@ public class zhuanpan : MonoBehaviour {
 	void Start () 
 	{
 		day=System.DateTime.Now.Day;
-		int n1=PlayerPrefs.GetInt("shangcishijian", -1);
+		int storedDay=PlayerPrefs.GetInt("shangcishijian", -1);
 		// A stored day that differs from today's day of the month refills cjcs to 3.
-		if(day!=n1){ cjcs=3;PlayerPrefs.SetInt("cjcs",cjcs);}
+		if(day!=storedDay){ cjcs=3;PlayerPrefs.SetInt("cjcs",cjcs);}
 		else  { cjcs = PlayerPrefs.GetInt("cjcs", 0);}
 		PlayerPrefs.Save();
 	}
@@ -94,25 +94,25 @@ public class zhuanpan : MonoBehaviour {
 	{
 		int daynow = DateTime.Now.DayOfYear;
 		// The stored day defaults to today, so the first run counts as the same day.
-		int dayud = PlayerPrefs.GetInt("dayofyear", daynow);		
+		int storedDay = PlayerPrefs.GetInt("dayofyear", daynow);		
 		int times=PlayerPrefs.GetInt("jinbiclicktime", 0);
-		if (dayud!=daynow) {
+		if (storedDay!=daynow) {
 			times=0;		
 		}
 		DateTime now = DateTime.Now;
-		string beginDate = now.ToString("yyyy-MM-dd HH:mm:ss");
+		string nowText = now.ToString("yyyy-MM-dd HH:mm:ss");
 		if(times<3){
 			
-			string endDate = PlayerPrefs.GetString("jinbi", beginDate);
-			DateTime hhmmss=DateTime.Parse(endDate);
-			TimeSpan ts1 = now.Subtract(hhmmss);
+			string lastSpinText = PlayerPrefs.GetString("jinbi", nowText);
+			DateTime lastSpin=DateTime.Parse(lastSpinText);
+			TimeSpan sinceLastSpin = now.Subtract(lastSpin);
 
-			Debug.Log("c=" + ts1.TotalSeconds);
-			// beginDate equals endDate only when no time is stored yet or the last spin was in
+			Debug.Log("c=" + sinceLastSpin.TotalSeconds);
+			// nowText equals lastSpinText only when no time is stored yet or the last spin was in
 			// this same second.
-			if(ts1.TotalSeconds >= 120 || beginDate.Equals(endDate)){
+			if(sinceLastSpin.TotalSeconds >= 120 || nowText.Equals(lastSpinText)){
 				SDK.OnShowAd(6);
-				PlayerPrefs.SetString("jinbi",beginDate);
+				PlayerPrefs.SetString("jinbi",nowText);
 				PlayerPrefs.Save();
 				// The count goes up even if the wheel is already turning.
 				times++;
@@ -131,7 +131,7 @@ public class zhuanpan : MonoBehaviour {
 		}else{
 			// The stored time is still overwritten here, so the 120 s gap counts from this refused
 			// tap.
-			PlayerPrefs.SetString("jinbi",beginDate);
+			PlayerPrefs.SetString("jinbi",nowText);
 			PlayerPrefs.Save();
 			Debug.Log("times dayu 3");
 			mrzl.SetActive(true);
@@ -152,15 +152,15 @@ public class zhuanpan : MonoBehaviour {
 		isRunnig = true;
 		int num = UnityEngine.Random.Range(0,100);
 		
-		int a = 360 * 4;
-		// With result 3, c is 240. The first spin is 1440+240-0=1680 degrees, and later ones are
-		// 1440+240-240=1440, exactly four turns.
-		int c = 360 - (result-1) * 60; //count = column
-		_endAn = a + c - last;
+		int fourTurns = 360 * 4;
+		// With result 3, columnAngle is 240. The first spin is 1440+240-0=1680 degrees, and later
+		// ones are 1440+240-240=1440, exactly four turns.
+		int columnAngle = 360 - (result-1) * 60; //count = column
+		_endAn = fourTurns + columnAngle - last;
 		
 		// Each spin subtracts the previous stop offset, so the wheel always comes to rest at the
 		// same angle.
-		last = c;
+		last = columnAngle;
 		start = true;
 	}
 
