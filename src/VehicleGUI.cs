@@ -23,7 +23,7 @@ public class VehicleGUI : MonoBehaviour
 
 	public float originalHeight = 768f;
 
-	private float thisAngle = -150f;
+	private float needleAngle = -150f;
 
 	private void OnGUI()
 	{
@@ -32,12 +32,12 @@ public class VehicleGUI : MonoBehaviour
 		scale.z = 1f;
 		Matrix4x4 backup = GUI.matrix;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, this.scale);
-		VehicleControl component = transform.GetComponent<VehicleControl>();
-		this.gearst = component.currentGear;
+		VehicleControl car = transform.GetComponent<VehicleControl>();
+		this.gearst = car.currentGear;
 		// Needle angle grows with engine RPM: 3000 RPM gives 150 - 175 = -25 degrees; the clamp
 		// keeps it within -180..90.
-		this.thisAngle = component.motorRPM / 20f - 175f;
-		this.thisAngle = Mathf.Clamp(this.thisAngle, -180f, 90f);
+		this.needleAngle = car.motorRPM / 20f - 175f;
+		this.needleAngle = Mathf.Clamp(this.needleAngle, -180f, 90f);
 		GUI.color = new Color(1f, 1f, 1f, 0.5f);
 		GUI.BeginGroup(new Rect(this.originalWidth - 260f, this.originalHeight - 260f, 800f, 600f));
 		GUI.Label(new Rect(16f, 16f, 250f, 250f), this.tachoMeter);
@@ -45,18 +45,18 @@ public class VehicleGUI : MonoBehaviour
 		// drawn after it.
 		Matrix4x4 matrix = GUI.matrix;
 		Vector2 pivot = new Vector2(141f, 141f);
-		GUIUtility.RotateAroundPivot(this.thisAngle, pivot);
+		GUIUtility.RotateAroundPivot(this.needleAngle, pivot);
 		Rect fromRect = new Rect(16f, 16f, 250f, 250f);
 		GUI.DrawTexture(fromRect, this.arrow);
 		GUI.matrix = matrix;
 		GUI.skin = this.TachometerSkin;
 		// Above 1 km/h a positive gear shows green, any other gear shows red "R"; otherwise "N".
-		if (this.gearst > 0 && component.speed > 1f)
+		if (this.gearst > 0 && car.speed > 1f)
 		{
 			GUI.color = Color.green;
 			GUI.Label(new Rect(175f, 185f, 250f, 250f), string.Empty + this.gearst);
 		}
-		else if (component.speed > 1f)
+		else if (car.speed > 1f)
 		{
 			GUI.color = Color.red;
 			GUI.Label(new Rect(175f, 185f, 250f, 250f), "R");
@@ -70,7 +70,7 @@ public class VehicleGUI : MonoBehaviour
 		// Half-transparent "000" is drawn under the live speed at the same rect as a backdrop.
 		GUI.Label(new Rect(110f, 120f, 100f, 30f), "000");
 		GUI.color = Color.yellow;
-		GUI.Label(new Rect(110f, 120f, 100f, 30f), ((int)component.speed).ToString());
+		GUI.Label(new Rect(110f, 120f, 100f, 30f), ((int)car.speed).ToString());
 		GUI.skin.label.fontSize = 15;
 		GUI.Label(new Rect(120f, 150f, 100f, 30f), "KM/H");
 		GUI.EndGroup();
