@@ -46,7 +46,7 @@ public class Levels_Selection : MonoBehaviour
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 
         // The background is offset by 10 so it spills 10 units past the right and bottom edges.
-        GUI.DrawTexture(new Rect(10, 10, 1024, 768), level_bg);
+        GUI.DrawTexture(new Rect(10, 10, originalWidth, originalHeight), level_bg);
 
         // The first level loads the scene named GamePlay, with no number.
         if (GUI.Button(new Rect(100, 200, 141, 113), string.Empty, buton1))
